@@ -1,0 +1,72 @@
+using UnityEngine;
+
+public class TouchButtons : MonoBehaviour {
+	public string btn_type;
+	public Texture2D OnNorml;
+	public Texture2D OnClick;
+	public GameObject pauseMenu;
+	public GameObject sound;
+	
+	private bool pauseController;
+	
+	void Start() {
+		SoundPlay ();
+	}
+	
+	void SoundPlay() {
+		// A stored "Music" value of 0, which is also the default when unset, means sound is on.
+		if (PlayerPrefs.GetInt ("Music") == 0) {
+			sound.SetActive (true);
+		} else {
+			sound.SetActive (false);
+		}
+	}
+	
+	void OnMouseDown() {
+		((GUITexture)guiTexture).texture = OnClick;
+	}
+	void OnMouseUp() {
+		((GUITexture)guiTexture).texture = OnNorml;
+		ActionContorlSinglePress();
+	}
+	
+	void Update() {
+		// Touches are handled here while mouse events are handled below, so on a device that maps
+		// touches to mouse events one tap can trigger an action twice.
+		if(Input.touches.Length<=0)
+			return;
+		for(int i = 0; i<Input.touchCount; i++)
+		{ 
+			if(guiTexture.HitTest(Input.GetTouch(i).position))
+			{
+				if( Input.GetTouch(i).phase == TouchPhase.Stationary) {
+					((GUITexture)guiTexture).texture = OnClick;
+				}
+				if( Input.GetTouch(i).phase == TouchPhase.Ended)
+				{
+					((GUITexture)guiTexture).texture = OnNorml;
+					ActionContorlSinglePress();
+				}
+			}
+		}
+	}
+	
+	void ActionContorlOnLongPress() {
+		
+	}
+	
+	void ActionContorlSinglePress() {
+		if(btn_type=="Fire") {
+			Debug.Log("fire.");
+			WeaponScript.firePressed = true;
+		}
+		if(btn_type=="Change") {
+			WeaponManager.changePressed = true;
+		}
+		if(btn_type=="Pause") {
+			// Freezes game time; the pause menu has to reset timeScale to resume.
+			Time.timeScale = 0;
+			pauseMenu.SetActive(true);
+		}
+	}
+}
