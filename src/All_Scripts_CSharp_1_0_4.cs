@@ -233,6 +233,13 @@ public partial class ChangeCameraPositions : MonoBehaviour {
 		text.GetComponent<GUIText>().enabled = false;
 		text.GetComponent<AudioSource>().enabled = false;
 	}
+
+	public void EnableControls () {
+		// The story ends: the last picture and text go, the menu controls show and skip hides.
+		HideLastStory();
+		Controls.SetActive(true);
+		skipBtn.SetActive(false);
+	}
 }
 [Serializable]
 public partial class ChangePositionController : MonoBehaviour {
@@ -336,6 +343,12 @@ public partial class ChangePositionController : MonoBehaviour {
 			isRightAvailable = true;
 			isLeftAvailable = true;
 			BarrelStates(true);
+		}
+	}
+
+	public void BarrelStates (bool state) {
+		for (int i = 0; i < Barrels.Length; i++) {
+			Barrels[i].SetActive(state);
 		}
 	}
 
