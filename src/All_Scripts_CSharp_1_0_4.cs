@@ -186,6 +186,9 @@ public partial class ChangeCameraPositions : MonoBehaviour {
 
 	public void Start () {
 		GameObject.Find("AdsController").SendMessage("ShowAdmobBanner", SendMessageOptions.DontRequireReceiver);
+		if (!GameStarter.showStory) {
+			EnableControls();
+		}
 	}
 
 	public void Update () {

@@ -48,8 +48,8 @@ public class PlayerHealth : MonoBehaviour {
 			HealthText.text = health.ToString();
 			StartCoroutine(BloodSplash());
 		}
-		// Death needs health below zero; exactly 0 leaves the player alive.
-		if(health >= 0) {
+		// The player dies at 0 and below.
+		if(health > 0) {
 			
 		} else {
 			controls.SetActive(false);
@@ -61,8 +61,9 @@ public class PlayerHealth : MonoBehaviour {
 	public	void Medicine() {
 		Debug.Log("Got medicine");
 		Debug.Log("b: "+ health);
-		// Only the stored value is reset; the health text and bar are left as they were.
+		// The text shows the new health, as Damage does; the bar is left as it was.
 		health = 100;
+		HealthText.text = health.ToString();
 		Debug.Log("a: "+ health);
 	}
 	/// <summary>

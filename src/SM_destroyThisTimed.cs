@@ -2,11 +2,12 @@ using UnityEngine;
 
 public class SM_destroyThisTimed : MonoBehaviour {
 	/// <summary>
-	/// Seconds; nothing in this class reads the value.
+	/// Seconds before the object is destroyed.
 	/// </summary>
 	public float destroyTime = 5;
 	
 	void Start () {
+		Destroy(gameObject, destroyTime);
 	}
 	
 	void Update () {

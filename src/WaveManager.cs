@@ -156,12 +156,10 @@ public class WaveManager : MonoBehaviour {
 	// when a wave is finished, call next wave
 	void NextWave()
 	{
-		// After this WaveNum goes up by one, while the index below uses WaveNum itself, one ahead
-		// of Start's WaveNum-1 rule.
 		WaveNum = WaveNum +1;
 		
 		if(WaveNum<NumEenemyWave.Length) {
-			NumEnemyInWave = NumEenemyWave[WaveNum];
+			NumEnemyInWave = NumEenemyWave[WaveNum-1];
 		}
 			Waves[WaveNum-1].SetActive(true);
 			
