@@ -3,7 +3,7 @@
 using UnityEngine;
 
 public static class Scenes {
-	public const int Levels = 7;
+	const int Levels = 7;
 
 	public static void Story () {
 		GameObject[] envoirnments = new GameObject[3];

@@ -183,7 +183,7 @@ namespace UnityEngine {
 			T c = new T();
 			c.gameObject = this;
 			components.Add(c);
-			if (!Engine.building && transform != null && activeInHierarchy) Engine.Activate(c);
+			if (!Engine.building && transform is not null && activeInHierarchy) Engine.Activate(c);
 			return c;
 		}
 
@@ -249,7 +249,7 @@ namespace UnityEngine {
 
 		/// <summary>Runs the routine to its first yield now; the engine resumes it in later frames.</summary>
 		public void StartCoroutine (IEnumerator routine) {
-			Routine r = new Routine { owner = this, body = routine, frame = Engine.frame };
+			Routine r = new Routine { owner = this, body = routine };
 			Engine.routines.Add(r);
 			Engine.Step(r);
 		}
@@ -318,7 +318,6 @@ namespace UnityEngine {
 		public static Vector3 operator * (Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
 		public static implicit operator Vector3 (Vector2 v) => new Vector3(v.x, v.y, 0);
 		public static float Dot (Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
-		public override string ToString () => "(" + x + ", " + y + ", " + z + ")";
 	}
 
 	public struct Vector2 {
@@ -380,7 +379,7 @@ namespace UnityEngine {
 		public TouchPhase phase;
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Stationary, Ended }
 	public enum KeyCode { None, Escape }
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 	public enum HideFlags { None, DontSave }
