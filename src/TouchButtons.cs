@@ -27,12 +27,12 @@ public class TouchButtons : MonoBehaviour {
 	}
 	void OnMouseUp() {
 		((GUITexture)guiTexture).texture = OnNorml;
-		ActionContorlSinglePress();
+		// A device raises mouse events for touches too; Update handles those touches.
+		if(Input.touchCount <= 0)
+			ActionContorlSinglePress();
 	}
 	
 	void Update() {
-		// Touches are handled here while mouse events are handled below, so on a device that maps
-		// touches to mouse events one tap can trigger an action twice.
 		if(Input.touches.Length<=0)
 			return;
 		for(int i = 0; i<Input.touchCount; i++)

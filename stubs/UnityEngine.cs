@@ -48,11 +48,13 @@ namespace UnityEngine {
 			go.Send("OnMouseUp", null);
 		}
 
-		/// <summary>A finger rests on the object's screen point for a frame, then lifts in the next.</summary>
+		/// <summary>A finger rests on the object's screen point for a frame, then lifts in the next. As on a
+		/// device, the touch also raises OnMouseDown and OnMouseUp on the object.</summary>
 		public static void Touch (GameObject go, float seconds) {
 			Vector3 p = go.transform.position;
 			foreach (TouchPhase phase in new[] { TouchPhase.Stationary, TouchPhase.Ended }) {
 				touches = new[] { new Touch { position = new Vector2(p.x * Screen.width, p.y * Screen.height), phase = phase } };
+				go.Send(phase == TouchPhase.Ended ? "OnMouseUp" : "OnMouseDown", null);
 				Frame(seconds);
 			}
 			touches = new Touch[0];

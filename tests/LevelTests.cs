@@ -37,7 +37,8 @@ public class LevelTests : GameTest {
 		Assert.False(Active("Enemy_1_a"));
 		Assert.True(Active("Enemy_1_b"));
 		Assert.Equal(1, PlayerPrefs.GetInt("enemy"));
-		Play("touch Fire", "wait 0.1");
+		string printed = Play("touch Fire", "wait 0.1");
+		Assert.Single(printed.Split(Environment.NewLine), line => line == "fire.");
 		Assert.False(Active("Enemy_1_b"));
 		Assert.Equal(2, PlayerPrefs.GetInt("enemy"));
 	}
