@@ -14,6 +14,9 @@ public class Triangles : MonoBehaviour {
 	[NonSerialized]
 	public static int currentTris;
 
+	[NonSerialized]
+	public static int currentWidth;
+
 
 	// Static Functions
 	public static bool HasMeshes () {
@@ -32,17 +35,19 @@ public class Triangles : MonoBehaviour {
 	}
 
 	public static Mesh[] GetMeshes (int totalWidth, int totalHeight) {
-		// The cache is reused only when every mesh still exists and width × height matches the
-		// last call.
-		if (HasMeshes() && currentTris == totalWidth * totalHeight) {
+		// The cache is reused only when every mesh still exists and the width and height match the
+		// last call; otherwise the old meshes are destroyed.
+		if (HasMeshes() && currentTris == totalWidth * totalHeight && currentWidth == totalWidth) {
 			return meshes;
 		}
+		Cleanup();
 
 		// 21666 triangles × 3 vertices = 64998 vertices per mesh, which stays under the 65535 that
 		// 16-bit mesh indices can address.
 		int maxTris = 21666;
 		int totalTris = totalWidth * totalHeight;
 		currentTris = totalTris;
+		currentWidth = totalWidth;
 
 		// For example, 1920 × 1080 = 2073600 points / 21666 = 95.7, so 96 meshes, and the last
 		// holds the remainder. Zero points gives an empty array.

@@ -12,7 +12,12 @@ public class TrianglesTests {
 		Assert.Same(meshes, Triangles.GetMeshes(4, 4));
 		Assert.True(Triangles.HasMeshes());
 
-		Mesh mesh = meshes[0];
+		// Another size with the same number of points gets its own grid, and the old meshes go.
+		Mesh[] tall = Triangles.GetMeshes(2, 8);
+		Assert.Equal(new Vector3(-1, -0.25f, 1), tall[0].vertices[6 * 3]);
+		Assert.True(meshes[0] == null);
+
+		Mesh mesh = tall[0];
 		Triangles.Cleanup();
 		Assert.False(Triangles.HasMeshes());
 		Assert.True(mesh == null);
