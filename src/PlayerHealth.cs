@@ -26,9 +26,7 @@ public class PlayerHealth : MonoBehaviour {
 	// Update is called once per frame
 	void Update() {
 		if(health <=0) {
-			if(health>0) {
-				healthBar.gameObject.GetComponent<GUITexture>().guiTexture.texture = healthBarList[0];
-			}
+			healthBar.gameObject.GetComponent<GUITexture>().guiTexture.texture = healthBarList[0];
 		}
 	}
 	

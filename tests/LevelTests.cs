@@ -118,6 +118,7 @@ public class LevelTests : GameTest {
 		Play("send Player Damage 100");
 		Assert.Equal("0", Text("HealthText"));
 		Assert.False(Active("Controls"));
+		Assert.Equal("health_0", Find("HealthBar").GetComponent<GUITexture>().texture.name);
 		Play("wait 1.1");
 		Assert.False(Active("Player"));
 		Assert.Equal("Level Reward: 0", Text("WaveMessage"));
