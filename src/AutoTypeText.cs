@@ -13,7 +13,7 @@ public class AutoTypeText : MonoBehaviour {
 
 
 	public AutoTypeText () {
-		letterPause = (float)0.2;
+		letterPause = 0.2f;
 	}
 
 	public void Start () {

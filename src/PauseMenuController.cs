@@ -64,7 +64,7 @@ public class PauseMenuController : MonoBehaviour {
 	public void Resume(){
 		Debug.Log ("Resume");
 		SetObjects (true);
-		((PauseMenuController)this.GetComponent(typeof(PauseMenuController))).enabled =  false;
+		this.GetComponent<PauseMenuController>().enabled =  false;
 
 
 

@@ -20,13 +20,13 @@ public class PlayerHealth : MonoBehaviour {
 	void Start() {
 		// The bar starts on the last texture, so healthBarList needs at least 11 entries, index 10
 		// standing for full health.
-		healthBar.gameObject.GetComponent<GUITexture>().guiTexture.texture = healthBarList[10];
+		healthBar.gameObject.GetComponent<GUITexture>().texture = healthBarList[10];
 	}
 	
 	// Update is called once per frame
 	void Update() {
 		if(health <=0) {
-			healthBar.gameObject.GetComponent<GUITexture>().guiTexture.texture = healthBarList[0];
+			healthBar.gameObject.GetComponent<GUITexture>().texture = healthBarList[0];
 		}
 	}
 	
@@ -35,7 +35,7 @@ public class PlayerHealth : MonoBehaviour {
 		// Drops the last character, so 100 becomes "10" and 70 becomes "7"; a value like 75 gives
 		// "7" as well.
 		s = s.Remove(s.Length-1);
-		healthBar.gameObject.GetComponent<GUITexture>().guiTexture.texture = healthBarList[int.Parse(s)];
+		healthBar.gameObject.GetComponent<GUITexture>().texture = healthBarList[int.Parse(s)];
 	}
 	
 	public void Damage(int damageAmount) {

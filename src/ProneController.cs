@@ -16,27 +16,27 @@ public class ProneController : MonoBehaviour {
 		// Always starts in the "on" state, so the texture and the prone toggle begin in step.
 		proneFlag = 1;
 		if(proneFlag == 1) {
-			((GUITexture)guiTexture).texture = onNorml;
+			guiTexture.texture = onNorml;
 		} else {
-			((GUITexture)guiTexture).texture = offNorml;
+			guiTexture.texture = offNorml;
 		}
 	}
 	
 	void OnMouseDown () {
 		if(proneFlag == 1) {
-			((GUITexture)guiTexture).texture = onClick;
+			guiTexture.texture = onClick;
 		} else {
-			((GUITexture)guiTexture).texture = offClick;
+			guiTexture.texture = offClick;
 		}
 	}
 	void OnMouseUp() {
 		// Flips the flag first, then toggles inputProne, so the button picture and stance stay in
 		// step only while both start together.
 		if(proneFlag == 0) {
-			((GUITexture)guiTexture).texture = onNorml;
+			guiTexture.texture = onNorml;
 			proneFlag = 1;
 		} else {
-			((GUITexture)guiTexture).texture = offNorml;
+			guiTexture.texture = offNorml;
 			proneFlag = 0;
 		}
 		action_perform_on_btns();
@@ -46,7 +46,7 @@ public class ProneController : MonoBehaviour {
 			GameObject currentOBJ = GameObject.FindGameObjectWithTag("Player");
 			FPScontroller fps = null;
 			// Assumes an object tagged "Player" that carries an FPScontroller.
-			fps=(FPScontroller)currentOBJ.gameObject.GetComponent(typeof(FPScontroller));
+			fps=currentOBJ.gameObject.GetComponent<FPScontroller>();
 			fps.inputProne = !fps.inputProne;
 		}
 	}

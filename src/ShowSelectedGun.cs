@@ -16,7 +16,7 @@ public class ShowSelectedGun : MonoBehaviour {
 	
 	public void Awake() {
         // Needs an object tagged "WeaponManager" in the scene before this Awake runs.
-        weaponManager = GameObject.FindWithTag("WeaponManager").GetComponent<WeaponManager>() as WeaponManager;
+        weaponManager = GameObject.FindWithTag("WeaponManager").GetComponent<WeaponManager>();
     }
 	// Use this for initialization
 	void Start () {
@@ -29,15 +29,15 @@ public class ShowSelectedGun : MonoBehaviour {
 			// Sets the texture and scale every frame; an index outside 0 to 2 keeps the last
 			// picture.
 			if(weaponManager.index == 0) {
-				GunDisplay.gameObject.GetComponent<GUITexture>().guiTexture.texture = Weapon0;
+				GunDisplay.gameObject.GetComponent<GUITexture>().texture = Weapon0;
 				GunDisplay.gameObject.transform.localScale = new Vector3(0.04573914f, 0.04009885f, 1.590164f);
 			}
 			else if(weaponManager.index == 1) {
-				GunDisplay.gameObject.GetComponent<GUITexture>().guiTexture.texture = Weapon1;
+				GunDisplay.gameObject.GetComponent<GUITexture>().texture = Weapon1;
 				GunDisplay.gameObject.transform.localScale = new Vector3(0.06198259f, 0.04009885f, 1.590164f);
 			}
 			else if(weaponManager.index == 2) {
-				GunDisplay.gameObject.GetComponent<GUITexture>().guiTexture.texture = Weapon2;
+				GunDisplay.gameObject.GetComponent<GUITexture>().texture = Weapon2;
 				GunDisplay.gameObject.transform.localScale = new Vector3(0.06051688f, 0.04009885f, 1.590164f);
 			}
 	}

@@ -23,10 +23,10 @@ public class TouchButtons : MonoBehaviour {
 	}
 	
 	void OnMouseDown() {
-		((GUITexture)guiTexture).texture = OnClick;
+		guiTexture.texture = OnClick;
 	}
 	void OnMouseUp() {
-		((GUITexture)guiTexture).texture = OnNorml;
+		guiTexture.texture = OnNorml;
 		// A device raises mouse events for touches too; Update handles those touches.
 		if(Input.touchCount <= 0)
 			ActionContorlSinglePress();
@@ -40,11 +40,11 @@ public class TouchButtons : MonoBehaviour {
 			if(guiTexture.HitTest(Input.GetTouch(i).position))
 			{
 				if( Input.GetTouch(i).phase == TouchPhase.Stationary) {
-					((GUITexture)guiTexture).texture = OnClick;
+					guiTexture.texture = OnClick;
 				}
 				if( Input.GetTouch(i).phase == TouchPhase.Ended)
 				{
-					((GUITexture)guiTexture).texture = OnNorml;
+					guiTexture.texture = OnNorml;
 					ActionContorlSinglePress();
 				}
 			}

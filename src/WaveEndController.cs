@@ -48,7 +48,7 @@ public class WaveEndController : MonoBehaviour {
 		WaveNum = WaveManager.WaveNum;
 		
 		// Index of the last wave, not the count: with 5 waves this is 4.
-		TotalWaves = ((WaveManager)WaveManagerObj.gameObject.GetComponent(typeof(WaveManager))).Waves.Length-1;
+		TotalWaves = WaveManagerObj.gameObject.GetComponent<WaveManager>().Waves.Length-1;
 		
 		// add cash to stored cash
 		

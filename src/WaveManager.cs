@@ -174,13 +174,13 @@ public class WaveManager : MonoBehaviour {
 		Waves[WaveNum-1].SetActive(false);
 		// Only goes on while a next wave exists; otherwise it returns to level select.
 		if(WaveNum <= Waves.Length-1) {
-			((UnityEngine.GUITexture)GameObject.Find("NextWave").GetComponent(typeof(UnityEngine.GUITexture))).enabled = true;
+			GameObject.Find("NextWave").GetComponent<GUITexture>().enabled = true;
 			WaveNum = WaveNum +1;
 			
 			if(WaveNum<NumEenemyWave.Length) {
 				NumEnemyInWave = NumEenemyWave[WaveNum-1];
 			}
-			((HealthRefill)this.GetComponent(typeof(HealthRefill))).RefillChecker(WaveNum-1);
+			this.GetComponent<HealthRefill>().RefillChecker(WaveNum-1);
 			Waves[WaveNum-1].SetActive(true);
 			
 			SetNextObjective();
@@ -203,7 +203,7 @@ public class WaveManager : MonoBehaviour {
 		playerCamera.SetActive(val);
 		WaveEndMenu.SetActive(!val);
 		
-		((WaveEndController)GameObject.Find("UI").GetComponent(typeof(WaveEndController))).enabled = true;
+		GameObject.Find("UI").GetComponent<WaveEndController>().enabled = true;
 		
 		// The end camera and the player camera are switched opposite to each other, so exactly one
 		// is active.
