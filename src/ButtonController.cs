@@ -5,9 +5,6 @@ using System;
 public class ButtonController : MonoBehaviour {
 	public GameObject pauseMenu;
 
-	public ButtonController () {
-	}
-
 	public void Start () {
 	}
 

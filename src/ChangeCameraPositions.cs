@@ -68,11 +68,11 @@ public partial class ChangeCameraPositions : MonoBehaviour {
 
 	public void HideLastStory () {
 		// FindChild returns null when the child name is missing, and the next line then throws.
-		Transform story = envoirnments[2].transform.FindChild("story_3");
+		Transform story = envoirnments[TotalPositions].transform.FindChild("story_3");
 		story.GetComponent<GUITexture>().enabled = false;
 		story.GetComponent<Fader>().enabled = false;
 
-		Transform text = envoirnments[2].transform.FindChild("Text_3");
+		Transform text = envoirnments[TotalPositions].transform.FindChild("Text_3");
 		text.GetComponent<GUIText>().enabled = false;
 		text.GetComponent<AudioSource>().enabled = false;
 	}

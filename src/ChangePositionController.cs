@@ -4,7 +4,7 @@ using System.Collections;
 
 [Serializable]
 public partial class ChangePositionController : MonoBehaviour {
-	public string btn_type = default(string);
+	public string btn_type;
 
 	public GUITexture BtnGuiTexture;
 

@@ -44,9 +44,8 @@ public class ProneController : MonoBehaviour {
 	void action_perform_on_btns() {
 		if(btn_type=="Prone") {
 			GameObject currentOBJ = GameObject.FindGameObjectWithTag("Player");
-			FPScontroller fps = null;
 			// Assumes an object tagged "Player" that carries an FPScontroller.
-			fps=currentOBJ.gameObject.GetComponent<FPScontroller>();
+			FPScontroller fps = currentOBJ.gameObject.GetComponent<FPScontroller>();
 			fps.inputProne = !fps.inputProne;
 		}
 	}

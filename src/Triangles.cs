@@ -16,13 +16,13 @@ public class Triangles : MonoBehaviour {
 
 	// Static Functions
 	public static bool HasMeshes () {
-		return !((null == (meshes) || System.Linq.Enumerable.Any<Mesh>(meshes, delegate(Mesh t) { return t == null; })));
+		return !(meshes == null || System.Linq.Enumerable.Any(meshes, t => t == null));
 	}
 
 	public static void Cleanup () {
-		if (null == (meshes)) return;
+		if (meshes == null) return;
 		for (int i = 0; i < meshes.Length; i++) {
-			if ((null != meshes[i])) {
+			if (meshes[i] != null) {
 				UnityEngine.Object.DestroyImmediate(meshes[i]);
 				meshes[i] = null;
 			}

@@ -6,7 +6,7 @@ public class TruckInitializeEnemies : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Turns on every listed enemy when the truck appears.
-		for(int i=0, j=enemies.Length; i<j; i++) {
+		for(int i=0; i<enemies.Length; i++) {
 			enemies[i].SetActive(true);
 		}
 	}

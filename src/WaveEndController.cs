@@ -36,8 +36,8 @@ public class WaveEndController : MonoBehaviour {
 	void Start () {
 		
 		adshow = false;
-		// Anything times zero is zero, so this clears the kill count for the new screen.
-		PlayerPrefs.SetInt("enemy",PlayerPrefs.GetInt("enemy")*0);
+		// Clears the kill count for the new screen.
+		PlayerPrefs.SetInt("enemy",0);
 		
 		ShowEndText ();
 		

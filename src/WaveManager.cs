@@ -75,7 +75,7 @@ public class WaveManager : MonoBehaviour {
 	}
 	
 	IEnumerator WaveSeveneText () {
-		if(WaveNum.Equals(7)) {
+		if(WaveNum == 7) {
 			LevelSevenText.SetActive(true);
 			yield return new WaitForSeconds(5);
 			LevelSevenText.SetActive(false);
@@ -120,7 +120,7 @@ public class WaveManager : MonoBehaviour {
 	
 	void DisplayEnemiesCountAndTimeAndCash() {
 		
-		TotalEnemies.text = string.Empty+ NumEnemyInWave;
+		TotalEnemies.text = NumEnemyInWave.ToString();
 		CurrentEnemies.text = PlayerPrefs.GetInt("enemy").ToString();
 		
 	Debug.Log(GameObject.FindGameObjectsWithTag("Enemy").Length);
