@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 
 [Serializable]
-public partial class ChangeCameraPositions : MonoBehaviour {
+public class ChangeCameraPositions : MonoBehaviour {
 
 	[HideInInspector]
 	public int Position;

@@ -3,7 +3,7 @@ using System;
 using System.Collections;
 
 [Serializable]
-public partial class ChangePositionController : MonoBehaviour {
+public class ChangePositionController : MonoBehaviour {
 	public string btn_type;
 
 	public GUITexture BtnGuiTexture;
